@@ -7,10 +7,8 @@ using System;
 using GooglePlayGames;
 using Fabric;
 using Fabric.Answers;
-using UnityEngine.Events;
 using UnityEngine.Purchasing;
 using MySystem;
-using UnityStandardAssets.CrossPlatformInput;
 using UnityEngine.SceneManagement;
 public class MyAdsManager : MonoBehaviour
 {
@@ -1042,7 +1040,7 @@ public class MyAdsManager : MonoBehaviour
         {
             return false;
         }
-        if (GoogleMobileAdsDemoScript.myScript.IsAdmobInterstitialReady() || AdsInit_UnityVideo.myScript.IsNormalVideoReady() || AdsInit_IronSource.myScript.IsInterstitialReady())
+        if (GoogleMobileAdsDemoScript.myScript.IsAdmobInterstitialReady() || AdsInit_UnityVideo.myScript.IsNormalVideoReady() || AdsInit_IronSource.myScript.IsIronInterstitialReady())
         {
             return true;
         }
@@ -1265,11 +1263,12 @@ public class MyAdsManager : MonoBehaviour
             // is stored in lowercase.
             if (_promocode.ToLower() == MyAdsReadXML.myScript.Promocodes[p])
             {
-                // The used-code key is built from the input exactly as typed.
-                if (!PlayerPrefs.HasKey("PROMOCODE" + _promocode))
+                // The used-code key is built from the lowercased input, so a code typed in other
+                // letters counts as the same code.
+                if (!PlayerPrefs.HasKey("PROMOCODE" + _promocode.ToLower()))
                 {
                     MyDebug.Log("Promo Success : " + _promocode + " Reward : " + MyAdsReadXML.myScript.PromoRewards[p]);
-                    PlayerPrefs.SetString("PROMOCODE" + _promocode, "PROMOCODE" + _promocode + "SUCCESS");
+                    PlayerPrefs.SetString("PROMOCODE" + _promocode.ToLower(), "PROMOCODE" + _promocode + "SUCCESS");
                     // PromoRewards must line up index by index with Promocodes. int.Parse throws
                     // on a reward that is not a whole number.
                     Set_Coins(int.Parse(MyAdsReadXML.myScript.PromoRewards[p]), true);
@@ -1280,6 +1279,7 @@ public class MyAdsManager : MonoBehaviour
                 {
                     MyDebug.Log("PromoCode Used Already");
                     ToastMessage.showToast("PromoCode Used Already");
+                    break;
                 }
             }
             else

@@ -1,0 +1,11 @@
+using UnityEngine;
+namespace MySystem
+{
+    public static class MyDebug
+    {
+        public static void Log(object _message)
+        {
+            Debug.Log(_message);
+        }
+    }
+}
