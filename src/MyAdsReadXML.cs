@@ -19,7 +19,7 @@ public class MyAdsReadXML : MonoBehaviour
     public static bool Is_NeedBannerAd = false;
     public static float AdDelay_LC = 0;
     public static float AdDelay_LF = 0;
-    public static string LiveVersion = string.Empty;
+    public static string LiveVersion;
 
     public int[] AdCanShowPages = new int[0];
     public bool Is_AdRotationInterstital;
@@ -50,6 +50,8 @@ public class MyAdsReadXML : MonoBehaviour
     void Awake()
     {
         myScript = this;
+        // Until the game XML says otherwise, this build counts as the live one.
+        LiveVersion = Application.version;
     }
     void Start()
     {
