@@ -204,7 +204,7 @@ public static class Host
         }
         catch (Exception e)
         {
-            Console.WriteLine("[exception] " + (e is TargetInvocationException ? e.InnerException : e));
+            Console.WriteLine("[exception] " + (e is TargetInvocationException ? e.InnerException.ToString() : e.Message));
         }
     }
 

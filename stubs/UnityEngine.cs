@@ -56,13 +56,9 @@ namespace UnityEngine
                     {
                         Step(s.owner, s.routine);
                     }
-                    else if (s.owner.GetType().GetMethod(s.method, Flags) == null)
+                    else if (!Call(s.owner, s.method))
                     {
                         Show("Trying to Invoke method: " + s.owner.GetType().Name + "." + s.method + " couldn't be called.");
-                    }
-                    else
-                    {
-                        Call(s.owner, s.method);
                     }
                 }
                 time += FrameTime;
@@ -76,16 +72,19 @@ namespace UnityEngine
             return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>());
         }
 
-        static void Call(MonoBehaviour b, string method)
+        /// <summary>Calls a method by name, private too; false when there is none.</summary>
+        static bool Call(MonoBehaviour b, string method)
         {
+            MethodInfo found = b.GetType().GetMethod(method, Flags, null, Type.EmptyTypes, null);
             try
             {
-                b.GetType().GetMethod(method, Flags, null, Type.EmptyTypes, null)?.Invoke(b, null);
+                found?.Invoke(b, null);
             }
             catch (TargetInvocationException e)
             {
                 Show("[exception] " + e.InnerException);
             }
+            return found != null;
         }
 
         internal static void Wake(MonoBehaviour b)
