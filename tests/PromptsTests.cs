@@ -16,7 +16,9 @@ public class PromptsTests : Kit
         Assert.Contains("[open url] https://play.google.com/store/apps/details?id=com.sample.puzzlequest\n[Answers] Click_Rate", printed);
         Assert.DoesNotContain("Coins:", printed);
         Press("wait 1");
-        Assert.Contains("[text] Coins: 100", Printed());
+        printed = Printed();
+        Assert.Contains("[text] Coins: 100", printed);
+        Assert.Contains("(100 Gems are Successfully Added)", printed);
         RateSharePopUpHandler.myScript.PopUpRate.SetActive(false);
         Press("MyAdsManager.CheckFor_Rate 3", "wait 1");
         Assert.DoesNotContain("[shown] PopUpRate", Printed());
