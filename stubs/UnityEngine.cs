@@ -47,8 +47,8 @@ namespace UnityEngine
                 }
                 foreach (Scheduled s in scheduled.Where(s => s.due <= time).ToList())
                 {
-                    scheduled.Remove(s);
-                    if (s.owner.gameObject.destroyed)
+                    // Skipped when cancelled by an earlier callback of this frame, or its object destroyed.
+                    if (!scheduled.Remove(s) || s.owner.gameObject.destroyed)
                     {
                         continue;
                     }
