@@ -40,7 +40,7 @@ namespace UnityEngine
         {
             for (int i = (int)Math.Round(seconds / FrameTime); i > 0; i--)
             {
-                foreach (MonoBehaviour b in Behaviours().Where(b => b.awoken && !b.started).ToList())
+                foreach (MonoBehaviour b in ActiveComponents(objects).OfType<MonoBehaviour>().Where(b => b.awoken && !b.started).ToList())
                 {
                     b.started = true;
                     Call(b, "Start");
@@ -67,9 +67,19 @@ namespace UnityEngine
 
         const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static IEnumerable<MonoBehaviour> Behaviours()
+        /// <summary>The components of those objects that are active in the scene.</summary>
+        internal static IEnumerable<Component> ActiveComponents(IEnumerable<GameObject> among)
         {
-            return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>());
+            return among.Where(o => o.activeInHierarchy).SelectMany(o => o.components);
+        }
+
+        /// <summary>Wakes each behaviour of those objects that is active in the scene.</summary>
+        internal static void WakeActive(IEnumerable<GameObject> among)
+        {
+            foreach (MonoBehaviour b in ActiveComponents(among).OfType<MonoBehaviour>().ToList())
+            {
+                Wake(b);
+            }
         }
 
         /// <summary>Calls a method by name, private too; false when there is none.</summary>
@@ -168,7 +178,7 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type)
         {
-            return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
+            return Engine.ActiveComponents(Engine.objects).FirstOrDefault(type.IsInstanceOfType);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -279,12 +289,9 @@ namespace UnityEngine
                 return;
             }
             Engine.Show((value ? "[shown] " : "[hidden] ") + name);
-            foreach (GameObject o in transform.Tree().Where(o => value && o.activeInHierarchy).ToList())
+            if (value)
             {
-                foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToList())
-                {
-                    Engine.Wake(b);
-                }
+                Engine.WakeActive(transform.Tree());
             }
         }
     }
@@ -621,10 +628,7 @@ namespace UnityEngine.SceneManagement
             build();
             Engine.loading = false;
             Engine.Show("[scene] " + sceneName + " loaded; kept: " + string.Join(", ", Engine.objects.Take(first).Select(o => o.name)));
-            foreach (GameObject o in Engine.objects.Skip(first).Where(o => o.activeInHierarchy).ToList())
-            {
-                o.components.OfType<MonoBehaviour>().ToList().ForEach(Engine.Wake);
-            }
+            Engine.WakeActive(Engine.objects.Skip(first));
         }
 
         static GameObject Root(GameObject o)
