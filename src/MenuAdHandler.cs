@@ -69,6 +69,7 @@ public class MenuAdHandler : MonoBehaviour
 		Application.OpenURL(string.Empty + MyAdsReadXML.myScript.URL_MenuAdLinkto);
 		MyAdsManager.myScript.FabricEvents(MyAdsManager.TrackingEvents.Click_MenuAd, 0);
 		CloseMenuAd();
+		PopUpHandler.myScript.CancelInvoke("PopUpWelcome_In");
 		PopUpHandler.myScript.Invoke("PopUpWelcome_In", 1);
 	}
 	//----------Menu Ad Functions(Close MenuAdGame)

@@ -50,7 +50,7 @@ public class MiniMoreGamesHandler : MonoBehaviour
 					{
 						if(i < MyAdsReadXML.myScript.AllMiniMoreGamesPackageNames.Length)
 						{
-							if(MyAdsUtils.Is_NetworkAvail())
+							if(MyAdsUtils.Is_NetworkAvail() && File.Exists(Application.persistentDataPath + "/"+MyAdsReadXML.myScript.AllMiniMoreGamesPackageNames[i]))
 							{
 								MiniMoreGamesObjs[i].gameObject.SetActive (true);
 								MiniMoreGamesTextures[i]=new Texture2D((int)TextureSize.x,(int)TextureSize.y,TextureFormat.RGB24,false);
@@ -89,6 +89,7 @@ public class MiniMoreGamesHandler : MonoBehaviour
 			{
 				Application.OpenURL(MyAdsReadXML.myScript.URL_AllMiniGamesLinksTo[i]);
 				MyAdsManager.myScript.FabricEvents(MyAdsManager.TrackingEvents.Click_MiniMoreGames, 0);
+				break;
 			}
 		}
 	}

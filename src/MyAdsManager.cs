@@ -437,11 +437,11 @@ public class MyAdsManager : MonoBehaviour
                 {
                     // Level complete adds the configured extra delay to the caller's delay.
                     Invoke("ShowInterstitial", _delay + MyAdsReadXML.AdDelay_LC);
-                    // Level 0 is not logged as reached.
-                    if (CurrentLevel != 0)
-                    {
-                        FabricEvents(TrackingEvents.ReachedLevel, CurrentLevel);
-                    }
+                }
+                // Level 0 is not logged as reached.
+                if (CurrentLevel != 0)
+                {
+                    FabricEvents(TrackingEvents.ReachedLevel, CurrentLevel);
                 }
                 Check_AchUnlock();
                 Request_RewardVideo();
@@ -484,8 +484,8 @@ public class MyAdsManager : MonoBehaviour
                 if (MyAdsReadXML.myScript.Is_AdRotationInterstital)
                 {
                     // Reads the current index without moving it, so the show starts with the
-                    // network the last request rotated to.
-                    Interstital_ShowCalls(MyAdsReadXML.myScript.AdRotaionOrder_Interstitial[InterstitialCount]);
+                    // network the last request rotated to; before any request, the first entry.
+                    Interstital_ShowCalls(MyAdsReadXML.myScript.AdRotaionOrder_Interstitial[Math.Max(InterstitialCount, 0)]);
                 }
                 else
                 {
@@ -642,8 +642,8 @@ public class MyAdsManager : MonoBehaviour
 
             if (MyAdsReadXML.myScript.Is_AdRotationVideo)//if Ad Rotation Order is Random
             {
-                // Uses the index the last reward request moved to.
-                Show_RewardVideo(MyAdsReadXML.myScript.AdRotaionOrder_RewardVideo[RewardVideoCount]);
+                // Uses the index the last reward request moved to; before any request, the first entry.
+                Show_RewardVideo(MyAdsReadXML.myScript.AdRotaionOrder_RewardVideo[Math.Max(RewardVideoCount, 0)]);
             }
             else if (!GoogleMobileAdsDemoScript.myScript.ShowRewardBasedVideo()
                 && !AdsInit_UnityVideo.myScript.ShowRewardedVideo()
@@ -771,7 +771,7 @@ public class MyAdsManager : MonoBehaviour
     }
     /// <summary>
     /// True requests a banner, at most once per refresh period. False destroys the current banner
-    /// view.
+    /// view and stops its refresh, so the next true requests one at once.
     /// </summary>
     public void ShowBannerAd(bool _state)
     {
@@ -801,6 +801,8 @@ public class MyAdsManager : MonoBehaviour
         }
         else
         {
+            CancelInvoke("CheckBannerRefreshRate");
+            IsBannerCanShow = true;
             if (GoogleMobileAdsDemoScript.myScript.bannerView != null)
             {
                 GoogleMobileAdsDemoScript.myScript.bannerView.Destroy();
@@ -814,7 +816,7 @@ public class MyAdsManager : MonoBehaviour
     {
         IsBannerCanShow = true;
         // With auto refresh on, this and ShowBannerAd call each other, so a new banner is
-        // requested every period until ads stop.
+        // requested every period until ads stop or the banner is hidden.
         if (Is_AdMobBannerAutoRefresh)
         {
             ShowBannerAd(true);

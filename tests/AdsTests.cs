@@ -41,6 +41,17 @@ public class AdsTests : Kit
         Assert.True(RateSharePopUpHandler.myScript.PopUpRate.activeSelf);
     }
 
+    [Theory]
+    [InlineData("wait 0.05")]
+    [InlineData("wait 0.1")]
+    public void AMenuReachedWhileTheConfigComesInRunsWithoutErrors(string beforeMenu)
+    {
+        Press(beforeMenu, "MyAdsManager.LoadMenu", "wait 2", "MyAdsManager.ShowRewardVideo");
+        string printed = Printed();
+        Assert.DoesNotContain("[exception]", printed);
+        Assert.Contains("[text] Coins: 200", printed);
+    }
+
     [Fact]
     public void BothRotationIndexesWrapAroundTheirOrders()
     {
@@ -136,5 +147,9 @@ public class AdsTests : Kit
         Assert.Contains("[AdMob] banner destroyed\n[AdMob] banner 1080x50 at Bottom shown", Printed());
         Press("MyAdsManager.ShowBannerAd false");
         Assert.Contains("[AdMob] banner destroyed\nDestroying Banner", Printed());
+        Press("wait 21");
+        Assert.DoesNotContain("banner 1080x50", Printed());
+        Press("MyAdsManager.ShowBannerAd true");
+        Assert.Contains("[AdMob] banner 1080x50 at Bottom shown", Printed());
     }
 }
