@@ -23,7 +23,7 @@ public class MyAdsManager : MonoBehaviour
         {
             if (_myScript == null)
             {
-                _myScript = FindObjectOfType(typeof(MyAdsManager)) as MyAdsManager;
+                _myScript = FindObjectOfType<MyAdsManager>();
             }
             return _myScript;
         }
@@ -120,7 +120,7 @@ public class MyAdsManager : MonoBehaviour
 
     [HideInInspector]
     public GameStates GameStateTrack = GameStates.None;
-    int _tempint = 0;
+    int _checkedCodeCount = 0;
     public enum GameStates
     {
         None, Menu, InGame, Upgrade, LevelSelection, LC, LF, PauseIn, PauseOut
@@ -140,7 +140,7 @@ public class MyAdsManager : MonoBehaviour
         // pass at launch. With a delay of 30, the stamp is -30 and the gate opens at 0.
         InterstialShownAtTime = -AdDelay_Interstitial;//allow interestital at first
         // Keeps the screen awake for the whole session.
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;//To Never Sleep Function
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;//To Never Sleep Function
         Check_BannerSize(BannerAdSize);
         DontDestroyOnLoad(this.gameObject);
     }
@@ -1175,79 +1175,42 @@ public class MyAdsManager : MonoBehaviour
         switch (_event)
         {
             case TrackingEvents.Installed:
-                var _test = string.Empty + _event;// Event name  
-                var _TestAttributes = new Dictionary<string, object>();//One Event
-                _TestAttributes.Add("Installs:", "Installed");
-                Answers.LogCustom(_test, _TestAttributes);
+                Answers.LogCustom(_event.ToString(), new Dictionary<string, object> { { "Installs:", "Installed" } });
                 break;
 
             case TrackingEvents.Click_MenuAd:
-                var _test1 = string.Empty + _event;// Event name  
-                var _TestAttributes1 = new Dictionary<string, object>();//One Event
-                _TestAttributes1.Add("MenuAdClicks:", "MenuAdClick");
-                Answers.LogCustom(_test1, _TestAttributes1);
+                Answers.LogCustom(_event.ToString(), new Dictionary<string, object> { { "MenuAdClicks:", "MenuAdClick" } });
                 break;
             case TrackingEvents.Click_MoreGames:
-                var _test2 = string.Empty + _event;// Event name  
-                var _TestAttributes2 = new Dictionary<string, object>();//One Event
-                _TestAttributes2.Add("MoreGamesClicks:", "MoreGamesClick");
-
-                Answers.LogCustom(_test2, _TestAttributes2);
+                Answers.LogCustom(_event.ToString(), new Dictionary<string, object> { { "MoreGamesClicks:", "MoreGamesClick" } });
                 break;
             case TrackingEvents.Click_MiniMoreGames:
-                var _test3 = string.Empty + _event;// Event name  
-                var _TestAttributes3 = new Dictionary<string, object>();//One Event
-                _TestAttributes3.Add("MiniMoreGamesClicks:", "MiniMoreGamesClick");
-                Answers.LogCustom(_test3, _TestAttributes3);
+                Answers.LogCustom(_event.ToString(), new Dictionary<string, object> { { "MiniMoreGamesClicks:", "MiniMoreGamesClick" } });
                 break;
             case TrackingEvents.Click_Share:
-                var _test4 = string.Empty + _event;// Event name  
-                var _TestAttributes4 = new Dictionary<string, object>();//One Event
-                _TestAttributes4.Add("Shares:", "Shared");
-                Answers.LogCustom(_test4, _TestAttributes4);
+                Answers.LogCustom(_event.ToString(), new Dictionary<string, object> { { "Shares:", "Shared" } });
                 break;
             case TrackingEvents.Click_Rate:
-                var _test5 = string.Empty + _event;// Event name  
-                var _TestAttributes5 = new Dictionary<string, object>();//One Event
-                _TestAttributes5.Add("RateClicks:", "Rated");
-                Answers.LogCustom(_test5, _TestAttributes5);
+                Answers.LogCustom(_event.ToString(), new Dictionary<string, object> { { "RateClicks:", "Rated" } });
 
                 break;
             case TrackingEvents.RewardVideo_Coins:
-                var _test6 = string.Empty + _event;// Event name  
-                var _TestAttributes6 = new Dictionary<string, object>();//One Event
-                _TestAttributes6.Add("RewardCoins:", "RewardSuccessCoins");
-                Answers.LogCustom(_test6, _TestAttributes6);
+                Answers.LogCustom(_event.ToString(), new Dictionary<string, object> { { "RewardCoins:", "RewardSuccessCoins" } });
                 break;
             case TrackingEvents.RewardVideo_Double:
-                var _test7 = string.Empty + _event;// Event name  
-                var _TestAttributes7 = new Dictionary<string, object>();//One Event
-                _TestAttributes7.Add("RewardCoinsDouble:", "RewardSuccessCoinsDouble");
-                Answers.LogCustom(_test7, _TestAttributes7);
+                Answers.LogCustom(_event.ToString(), new Dictionary<string, object> { { "RewardCoinsDouble:", "RewardSuccessCoinsDouble" } });
                 break;
             case TrackingEvents.RewardVideo_Revive:
-                var _test8 = string.Empty + _event;// Event name  
-                var _TestAttributes8 = new Dictionary<string, object>();//One Event
-                _TestAttributes8.Add("RewardRevive:", "RewardSuccessRevive");
-                Answers.LogCustom(_test8, _TestAttributes8);
+                Answers.LogCustom(_event.ToString(), new Dictionary<string, object> { { "RewardRevive:", "RewardSuccessRevive" } });
                 break;
             case TrackingEvents.RewardVideo_Upgrade:
-                var _test9 = string.Empty + _event;// Event name  
-                var _TestAttributes9 = new Dictionary<string, object>();//One Event
-                _TestAttributes9.Add("RewardUpgrade:", "RewardSuccessUpgrade");
-                Answers.LogCustom(_test9, _TestAttributes9);
+                Answers.LogCustom(_event.ToString(), new Dictionary<string, object> { { "RewardUpgrade:", "RewardSuccessUpgrade" } });
                 break;
             case TrackingEvents.PromoCodeUsed:
-                var _test10 = string.Empty + _event;// Event name  
-                var _TestAttributes10 = new Dictionary<string, object>();//One Event
-                _TestAttributes10.Add("PromoCodeUsed:", "PromoCodeUsedUsed");
-                Answers.LogCustom(_test10, _TestAttributes10);
+                Answers.LogCustom(_event.ToString(), new Dictionary<string, object> { { "PromoCodeUsed:", "PromoCodeUsedUsed" } });
                 break;
             case TrackingEvents.ReachedLevel:
-                var _test11 = string.Empty + _event;// Event name  
-                var _TestAttributes11 = new Dictionary<string, object>();//One Event
-                _TestAttributes11.Add("ReachedLevleNo:", _level);
-                Answers.LogCustom(_test11, _TestAttributes11);
+                Answers.LogCustom(_event.ToString(), new Dictionary<string, object> { { "ReachedLevleNo:", _level } });
                 // A reached level is also logged as a level end.
                 Fabric.Answers.Answers.LogLevelEnd("ReachedLevleNo : " + _level);
                 break;
@@ -1257,10 +1220,10 @@ public class MyAdsManager : MonoBehaviour
     #region PROMO CODE
     public void CheckFor_PromoCode(string _promocode)
     {
-        _tempint = 0;
+        _checkedCodeCount = 0;
         for (int p = 0; p < MyAdsReadXML.myScript.Promocodes.Length; p++)
         {
-            _tempint++;
+            _checkedCodeCount++;
             // The input is lowercased before the comparison, so a listed code matches only if it
             // is stored in lowercase.
             if (_promocode.ToLower() == MyAdsReadXML.myScript.Promocodes[p])
@@ -1288,7 +1251,7 @@ public class MyAdsManager : MonoBehaviour
             {
                 // Counts entries checked so far. The incorrect message appears when the last entry
                 // fails to match.
-                if (_tempint >= MyAdsReadXML.myScript.Promocodes.Length)
+                if (_checkedCodeCount >= MyAdsReadXML.myScript.Promocodes.Length)
                 {
                     MyDebug.Log("PromoCode Entered Incorrect");
                     ToastMessage.showToast("PromoCode Entered Incorrect");
