@@ -33,7 +33,7 @@ public class IAPManager : MonoBehaviour ,IStoreListener
 	{
 		myScript = this;
 	}
-    string _tempstring;
+    string _price;
     public void Start()
     {
 
@@ -173,8 +173,7 @@ public class IAPManager : MonoBehaviour ,IStoreListener
 		MySystem.MyDebug.Log ("Initialized : PRODUCTS : "+controller.products.all.Length);
 		this.controller = controller;
 		this.extensions = extensions;
-		ProductCollection MyProductCollection = controller.products;
-		MyProducts = MyProductCollection.all;
+		MyProducts = controller.products.all;
 		for (int i = 0; i < MyProducts.Length; i++) 
 		{
 			MyProductsDict.Add(MyProducts[i].definition.id, MyProducts[i]);
@@ -213,14 +212,14 @@ public class IAPManager : MonoBehaviour ,IStoreListener
 	{
         if(IsInitialized())
         {
-            _tempstring = controller.products.WithID(_id).metadata.localizedPriceString;
-            if (String.IsNullOrEmpty(_tempstring))
+            _price = controller.products.WithID(_id).metadata.localizedPriceString;
+            if (String.IsNullOrEmpty(_price))
             {
                 return "Buy";
             }
             else
             {
-                return _tempstring;
+                return _price;
             }
         }
 		else
